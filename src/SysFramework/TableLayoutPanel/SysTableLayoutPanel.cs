@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace SysFramework.Tools.SysTableLayout
+{
+    public class SysTableLayoutPanel : TableLayoutPanel
+    {
+    }
+}
