@@ -29,15 +29,19 @@ namespace WelnoMex.Tests
                     if (form == null)
                         return;
                     seen.Add(form);
-                    try
+                    // Answered after the tick, so that a form it opens in turn is answered too.
+                    form.BeginInvoke(new Action(() =>
                     {
-                        p_onForm(form);
-                    }
-                    catch (Exception ex)
-                    {
-                        error = error ?? ex;
-                        form.Close();
-                    }
+                        try
+                        {
+                            p_onForm(form);
+                        }
+                        catch (Exception ex)
+                        {
+                            error = error ?? ex;
+                            form.Close();
+                        }
+                    }));
                 };
                 timer.Start();
                 p_action();
