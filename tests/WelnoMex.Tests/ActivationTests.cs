@@ -94,15 +94,22 @@ namespace WelnoMex.Tests
         }
 
         [Fact]
-        public void UpdateDemotoFullStoresFullRaisesTheEventAndStartsTheProductWithFull101()
+        public void UpdateDemotoFullStoresFullClosesTheFormAndStartsTheProductWithFull101()
         {
-            GPLSManager manager = GPLSManagerTests.StartInDemo();
             bool? raised = null;
-            manager.eCheckDbUpdateStatus += flag => raised = flag;
+            bool closing = false, closedByItself = false;
 
-            manager.UpdateDemotoFull("ACT-42");
+            Modal.Answer(() => new GPLSManager(), f =>
+            {
+                f.FormClosing += (sender, e) => closing = true;
+                ObjectHolder.m_GplsManager.eCheckDbUpdateStatus += flag => raised = flag;
+                ObjectHolder.m_GplsManager.UpdateDemotoFull("ACT-42");
+                closedByItself = closing;
+                f.Close();
+            });
 
             Assert.True(raised);
+            Assert.True(closedByItself);
             Assert.Equal("FULL", GPLSManagerTests.Decrypted("TB23", "PTYPE"));
             Assert.Equal("ACT-42", GPLSManagerTests.Decrypted("TB28", "PCTCDE"));
             Assert.Equal("FULL 101", GPLSManagerTests.ProductArguments());
