@@ -10,7 +10,6 @@ namespace Logger
     {
         #region Member Variables
         private const string LOG_FILE_NAME = "ExceptionLog.txt";
-        private static readonly object m_lock = new object();
         private string m_className = null;
         private string m_logFilePath = null;
         #endregion
@@ -57,10 +56,7 @@ namespace Logger
         #region Write Method
         private void Write(string p_text)
         {
-            lock (m_lock)
-            {
-                File.AppendAllText(m_logFilePath, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " [" + m_className + "] " + p_text + Environment.NewLine);
-            }
+            File.AppendAllText(m_logFilePath, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " [" + m_className + "] " + p_text + Environment.NewLine);
         }
         #endregion
     }
