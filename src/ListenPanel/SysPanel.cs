@@ -73,6 +73,7 @@ namespace SysFramework.Tools.SysPanel
         }
 
         protected override void OnMouseMove(MouseEventArgs e) {
+            base.OnMouseMove(e);
             if (e.Button == System.Windows.Forms.MouseButtons.Left && m_parent != null && m_movable) {
                 m_parent.Left += e.X- PanelMouseDownLocation.X;
                 m_parent.Top += e.Y - PanelMouseDownLocation.Y;

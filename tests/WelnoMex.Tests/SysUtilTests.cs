@@ -127,15 +127,21 @@ namespace WelnoMex.Tests
         }
 
         [Fact]
-        public void FindAndKillProcessEndsARunningProcessByItsName()
+        public void FindAndKillProcessEndsARunningProcessByItsWholeNameOnly()
         {
             string sleeper = Path.Combine(Path.GetTempPath(), "sysutilsleeper");
+            File.Copy("/bin/sleep", sleeper + "longer", true);
+            Process other = Process.Start(sleeper + "longer", "60");
+            Assert.False(SysUtil.FindAndKillProcess("sysutilsleeper"));
+            Assert.False(other.HasExited);
+
             File.Copy("/bin/sleep", sleeper, true);
             Process process = Process.Start(sleeper, "60");
-
             Assert.True(SysUtil.FindAndKillProcess("sysutilsleeper"));
             Assert.True(process.WaitForExit(5000));
+            Assert.False(other.HasExited);
             Assert.False(SysUtil.FindAndKillProcess("sysutilsleeper"));
+            other.Kill();
         }
 
         [Fact]
@@ -157,7 +163,7 @@ namespace WelnoMex.Tests
         }
 
         [Fact]
-        public void MovableControlsDragTheirFormOnlyWhenMovable()
+        public void MovableControlsDragTheirFormOnlyWhenMovableAndRaiseMouseMove()
         {
             Func<Control>[] controls =
             {
@@ -169,6 +175,8 @@ namespace WelnoMex.Tests
                     using (Form form = new Form { StartPosition = FormStartPosition.Manual, Location = new Point(100, 100) })
                     {
                         Control control = create();
+                        int moves = 0;
+                        control.MouseMove += (s, e) => moves++;
                         control.GetType().GetProperty("Movable").SetValue(control, movable);
                         form.Controls.Add(control);
 
@@ -176,6 +184,7 @@ namespace WelnoMex.Tests
                         Raise(control, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 25, 15, 0));
 
                         Assert.Equal(movable ? new Point(120, 110) : new Point(100, 100), form.Location);
+                        Assert.Equal(1, moves);
                     }
         }
     }

@@ -51,6 +51,7 @@ namespace SysFramework.Tools.SysLabel
         /// <param name="e">E.</param>
         protected override void OnMouseMove(MouseEventArgs e)
         {
+            base.OnMouseMove(e);
             if (e.Button == MouseButtons.Left && m_parent != null && m_movable)
             {
                 //During MouseMove Listen to the X and Y coordinates change and add the difference with the original location of the panel

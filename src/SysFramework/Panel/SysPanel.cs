@@ -143,6 +143,7 @@ namespace SysFramework.Tools.SysPanel
         /// <param name="e">E.</param>
         protected override void OnMouseMove(MouseEventArgs e)
         {
+            base.OnMouseMove(e);
             if (e.Button == MouseButtons.Left && m_parent != null && m_movable)
             {
                 //During MouseMove Listen to the X and Y coordinates change and add the difference with the original location of the panel

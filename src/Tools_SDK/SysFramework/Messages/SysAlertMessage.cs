@@ -251,7 +251,7 @@ namespace SysFramework.Tools
                 //add the .exe to the name you provide, i.e: NOTEPAD,
                 //not NOTEPAD.EXE or false is always returned even if
                 //notepad is running
-                if (clsProcess.ProcessName.StartsWith(name))
+                if (clsProcess.ProcessName.Equals(name))
                 {
                     //since we found the proccess we now need to use the
                     //Kill Method to kill the process. Only the first
