@@ -80,7 +80,7 @@ namespace SysFramework.Tools
         internal const string PrerequisiteNovellInstalled = "Novell Installed";
         internal const string PrerequisiteAccessToFS = "Access To File System";
         internal const string PrerequisiteOSType = "32 Bit Operating SysTem";
-        internal const string PrerequisiteNetFramworkType = ".Net Framework 3.5";
+        internal const string PrerequisiteNetFrameworkType = ".Net Framework 3.5";
         internal const string PrerequisiteOfficeUpGrade = "Microsoft Office 2007 or Above Version";
     }
 }

@@ -77,12 +77,12 @@ namespace SysFramework.Tools.SysAlertMessage
         }
         #endregion
 
-        #region SetFeilds Method
+        #region SetFields Method
         /// <summary>
         /// Shows the given names, message, icon, link and buttons.
         /// </summary>
         /// <param name="p_objAlertParams">What the alert shows.</param>
-        public void SetFeilds(AlertParams p_objAlertParams)
+        public void SetFields(AlertParams p_objAlertParams)
         {
             lblCompanyName.Text = p_objAlertParams.CompanyName;
             lblProductName.Text = p_objAlertParams.ProductName;

@@ -44,7 +44,7 @@ namespace SysFramework.Tools
                 objAlertParams.ChoiceButton = p_EType;
                 objAlertParams.ObjIconType = p_EIconType;
                 objAlert.Text = p_strCaption;
-                objAlert.SetFeilds(objAlertParams);
+                objAlert.SetFields(objAlertParams);
                 objAlert.ShowDialog();
             }
             catch (Exception)
@@ -75,7 +75,7 @@ namespace SysFramework.Tools
                 objAlertParams.ChoiceButton = p_EType;
                 objAlertParams.ObjIconType = p_EIconType;
                 objAlert.Text = ProductName;
-                objAlert.SetFeilds(objAlertParams);
+                objAlert.SetFields(objAlertParams);
                 objAlert.ShowDialog();
             }
             catch (Exception)
@@ -109,7 +109,7 @@ namespace SysFramework.Tools
                 objAlertParams.ChoiceButton = p_EType;
                 objAlertParams.ObjIconType = p_EIconType;
                 objAlert.Text = ProductName;
-                objAlert.SetFeilds(objAlertParams);
+                objAlert.SetFields(objAlertParams);
                 objAlert.ShowDialog();
             }
             catch (Exception)
@@ -130,7 +130,7 @@ namespace SysFramework.Tools
             objAlertParams.ProductName = p_strCaption;
             objAlertParams.Message = p_strMessage;
             objAlert.Text = p_strCaption;
-            objAlert.SetFeilds(objAlertParams);
+            objAlert.SetFields(objAlertParams);
             objAlert.ShowDialog();
             return objAlert.DialogResult;
         }
@@ -156,7 +156,7 @@ namespace SysFramework.Tools
                 objAlertParams.ChoiceButton = p_EType;
                 objAlertParams.ObjIconType = p_EIconType;
                 objLongAlert.Text = ProductName;
-                objLongAlert.SetFeilds(objAlertParams);
+                objLongAlert.SetFields(objAlertParams);
                 objLongAlert.ShowDialog();
             }
             catch (Exception)

@@ -22,7 +22,7 @@ namespace SysFramework.Tools.SysPanel
         private System.Drawing.Point PanelMouseDownLocation;
 
         //=========================================
-        //MyColors for getting panel boborder color
+        //MyColors for getting panel border color
 
         public enum MyEnum
         {

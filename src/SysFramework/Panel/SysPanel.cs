@@ -11,7 +11,7 @@ namespace SysFramework.Tools.SysPanel
         internal bool m_movable = false;
         public bool f_blnCurvedge=false;
         public enum MyEnum { Default, Black, Red, Blue, Green}
-        MyEnum r;
+        MyEnum panelBorderColor;
         public bool DoubleBuffer {
             get {
                 return isDoubleBuffer;
@@ -35,7 +35,7 @@ namespace SysFramework.Tools.SysPanel
         {
             m_parent = null;
         }
-           public MyEnum PanelBorderColor { get => r; set => r = value; }
+           public MyEnum PanelBorderColor { get => panelBorderColor; set => panelBorderColor = value; }
 
            [Browsable(true)]
            public bool IsCurledEdge
