@@ -253,7 +253,6 @@ namespace WelnoMex
 
                  proc.StartInfo.UseShellExecute = false;
                  proc.StartInfo.RedirectStandardError = true;
-                 proc.StartInfo.RedirectStandardError = true;
                  proc.Start();
                 
 
